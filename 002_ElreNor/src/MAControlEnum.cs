@@ -60,6 +60,4 @@ namespace ElreNor
         Animator29,
         Animator30,
     }
-
-    public delegate void ValueChangedHandler(object sender, decimal value);
 }

@@ -8,7 +8,7 @@ namespace ElreNor
     /// Drop-down list painted from embedded images. Unlike the buttons, its SetReion builds the
     /// outline but never sets a window region, so the control stays rectangular.
     /// </summary>
-    public class MyComboBox : ComboBox
+    public partial class MyComboBox : ComboBox
     {
         private const int Winding = 2;
         public const int FormWidth = 130;

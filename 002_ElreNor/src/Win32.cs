@@ -5,8 +5,12 @@ namespace ElreNor
 {
     public class Win32
     {
+        public const int WM_NCHITTEST = 0x84;
+        public const int WM_NCCALCSIZE = 0x83;
+        public const int WM_NCPAINT = 0x85;
+
         [DllImport("gdi32.dll", CharSet = CharSet.Auto, SetLastError = true)]
-        public static extern IntPtr CreateRoundRectRgn(
+        public static extern int CreateRoundRectRgn(
         int nLeftRect,    // x-coordinate of upper-left corner
         int nTopRect,      // y-coordinate of upper-left corner
         int nRightRect,    // x-coordinate of lower-right corner
@@ -19,9 +23,9 @@ namespace ElreNor
         /// it.
         /// </summary>
         [DllImport("user32.dll", CharSet = CharSet.Auto, SetLastError = true)]
-        public static extern IntPtr SetWindowRgn(
+        public static extern int SetWindowRgn(
         IntPtr hwnd,
-        IntPtr iHrgn,
+        int iHrgn,
         Boolean bRedraw
         );
         /// <summary>
@@ -29,6 +33,6 @@ namespace ElreNor
         /// and mode 2 is winding.
         /// </summary>
         [DllImport("gdi32.dll", CharSet = CharSet.Auto, SetLastError = true)]
-        public static extern IntPtr CreatePolygonRgn([MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.Struct, SizeParamIndex = 1)] System.Drawing.Point[] pptl, int cPoint, int mode);
+        public static extern int CreatePolygonRgn([MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.Struct, SizeParamIndex = 1)] System.Drawing.Point[] pptl, int cPoint, int mode);
     }
 }
