@@ -170,7 +170,7 @@ namespace ElreNor
                 {
                     _state = State.Disable;
                 }
-                else
+                else if (_state == State.Disable)
                 {
                     _state = State.Enable;
                 }
