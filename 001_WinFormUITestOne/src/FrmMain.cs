@@ -79,8 +79,6 @@ namespace WinFormUITest_One
 
         private void InitializeComponent()
         {
-            string[] keyNames = { currentlan.LanMLeft, currentlan.LanMRight, currentlan.LanMMiddle,
-                currentlan.Lan4Key, currentlan.Lan5Key, currentlan.LanTLeft, currentlan.LanTRight };
             this.closeButton1 = new ElreNor.CloseButton();
             this.labTitle = new System.Windows.Forms.Label();
             this.SuspendLayout();
@@ -113,7 +111,7 @@ namespace WinFormUITest_One
                 labKey.Font = new System.Drawing.Font("宋体", 12F);
                 labKey.ForeColor = System.Drawing.Color.White;
                 labKey.Location = new System.Drawing.Point(80, 118 + i * 60);
-                labKey.Text = keyNames[i];
+                labKey.Text = FunctionName(keyData[i]);	//按键的默认功能即同名的一项
                 this.Controls.Add(labKey);
 
                 keyList[i] = new ArrayList();
