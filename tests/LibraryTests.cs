@@ -61,8 +61,7 @@ namespace WinFormUITest.Tests
                     Assert.Equal(skin.Item2, form.Size);
                     Assert.Equal(Background(form), Paint(form).GetPixel(form.Width - 5, form.Height / 2));
                     var hit = Message.Create(form.Handle, 0x84, IntPtr.Zero, IntPtr.Zero);
-                    Ui.Call(form, "WndProc", hit);
-                    Assert.Equal((IntPtr)2, ((Message)Ui.LastArguments[0]).Result);
+                    Assert.Equal((IntPtr)2, ((Message)Ui.Call(form, "WndProc", hit)[0]).Result);
                 }
             }
         }
@@ -76,7 +75,7 @@ namespace WinFormUITest.Tests
             {
                 Add(button, 120, 40);
                 Color leave = Paint(button).GetPixel(60, 20);
-                Ui.Raise(button, "OnMouseEnter", EventArgs.Empty);
+                Ui.Call(button, "OnMouseEnter", EventArgs.Empty);
                 Color enter = Paint(button).GetPixel(60, 20);
                 Assert.Equal(Dark, leave);
                 Assert.NotEqual(leave, enter);
@@ -98,7 +97,7 @@ namespace WinFormUITest.Tests
             Assert.True(Differences(empty, selected) > 20);
 
             combo.DropDownWidth = 150;
-            Ui.Raise(combo, "OnDropDown", EventArgs.Empty);
+            Ui.Call(combo, "OnDropDown", EventArgs.Empty);
             Assert.Equal(80, combo.DropDownWidth);
         }
 
@@ -154,7 +153,7 @@ namespace WinFormUITest.Tests
             var left = Add(new LeftPolygon(), 826, 180);
             Assert.Equal(new Rectangle(6, 88, 468, 82), left.leftShapeButton1.Bounds);
             Assert.False(Green(Paint(left).GetPixel(200, 74)));
-            Ui.Raise(left.leftShapeButton1, "OnMouseEnter", EventArgs.Empty);
+            Ui.Call(left.leftShapeButton1, "OnMouseEnter", EventArgs.Empty);
             Assert.Equal(State.MouseEnter, left.PolygonState);
             Bitmap lit = Paint(left);
             Assert.True(Green(lit.GetPixel(200, 74)));
@@ -165,11 +164,11 @@ namespace WinFormUITest.Tests
                 Add(right, 593, 83);
                 Assert.Equal(new Rectangle(350, 0, 234, 41), right.leftShapeButton1.Bounds);
                 Assert.False(Green(Paint(right).GetPixel(100, 73)));
-                Ui.Raise(right.leftShapeButton1, "OnMouseEnter", EventArgs.Empty);
+                Ui.Call(right.leftShapeButton1, "OnMouseEnter", EventArgs.Empty);
                 Bitmap on = Paint(right);
                 Assert.True(Green(on.GetPixel(100, 73)));
                 Assert.True(Green(on.GetPixel(4, 73)));
-                Ui.Raise(right.leftShapeButton1, "OnMouseLeave", EventArgs.Empty);
+                Ui.Call(right.leftShapeButton1, "OnMouseLeave", EventArgs.Empty);
                 Assert.Equal(State.MouseLeave, right.RightPolygonState);
             }
 

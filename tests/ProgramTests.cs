@@ -35,7 +35,7 @@ namespace WinFormUITest.Tests
             Action[] all = new Action[steps.Length + 1];
             all[0] = () => dialog = Advanced.AdvancedParam;
             steps.CopyTo(all, 1);
-            Ui.Modal(() => Ui.Raise(KeyBox(keyTag), "OnClick", EventArgs.Empty), all);
+            Ui.Modal(() => Ui.Call(KeyBox(keyTag), "OnClick", EventArgs.Empty), all);
         }
 
         T Get<T>(string name) where T : Control

@@ -7,25 +7,17 @@ namespace WinFormUITest.Tests
     /// <summary>Drives forms as a user would: events, posted messages and timed steps in a modal loop.</summary>
     static class Ui
     {
-        /// <summary>Raises a control's own event method, e.g. OnClick or OnMouseEnter.</summary>
-        public static void Raise(Control control, string method, EventArgs e)
-        {
-            MethodInfo m = null;
-            for (Type t = control.GetType(); m == null; t = t.BaseType)
-                m = t.GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
-            m.Invoke(control, new object[] { e });
-        }
-
-        public static object[] LastArguments;
-
-        /// <summary>Calls a control's own protected method, e.g. WndProc; its arguments stay in LastArguments.</summary>
-        public static void Call(Control control, string method, params object[] args)
+        /// <summary>
+        /// Calls a control's own (often protected) method, e.g. OnClick, OnMouseEnter or WndProc,
+        /// and returns the arguments as the method left them.
+        /// </summary>
+        public static object[] Call(Control control, string method, params object[] args)
         {
             MethodInfo m = null;
             for (Type t = control.GetType(); m == null; t = t.BaseType)
                 m = t.GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
             m.Invoke(control, args);
-            LastArguments = args;
+            return args;
         }
 
         /// <summary>Posts a window message to the control's queue, as the system does for a key press.</summary>
