@@ -110,6 +110,9 @@ namespace WinFormUITest.Tests
 
             OpenKey(1, () => Assert.Equal(2, Selected("comboBoxExOrder")),
                 () => Get<MyComboBox>("comboBoxMedia").SelectedIndex = 6, () => Click("halfRoundButton1"));
+            Assert.Equal(lan.LanResManage, KeyBox(1).Text);
+
+            OpenKey(1, () => Assert.Equal(2, Selected("comboBoxExOrder")), () => Get<MyComboBox>("comboBoxMedia").SelectedIndex = 6);
             Assert.Equal(lan.LanMMute, KeyBox(1).Text);
         }
 
@@ -145,7 +148,7 @@ namespace WinFormUITest.Tests
                 Assert.Equal("[A][B]", Get<MyTextBox>("txboxKeyOrder").Text);
                 Click("btnStop");
                 Assert.True(Get<MyComboBox>("comboBoxBasic").Enabled);
-                Click("closeButton1");
+                Click("hookButton1");
             });
             Assert.Equal(lan.LanKeyMacro, KeyBox(2).Text);
 

@@ -21,6 +21,7 @@ namespace WinFormUITest_One
         private ArrayList krAll = new ArrayList();	//可在其它窗体创建时初始化
         private string strShow;	//配置成对话框时的显示文本
         private KeyRecord keyCmd = null;	//精简实现快捷键录制		2012.5.20
+        private bool isCancel = false;	//按取消或关闭按键时不把选择传回主窗口
 
         /// <summary>
         /// 用于高级功能设置的临时储存数据，不会发生改变
@@ -193,6 +194,7 @@ namespace WinFormUITest_One
 
         private void closeButton1_Click(object sender, System.EventArgs e)
         {
+            isCancel = true;
             this.Close();
         }
 
@@ -207,6 +209,7 @@ namespace WinFormUITest_One
 
         private void halfRoundButton1_Click(object sender, System.EventArgs e)
         {
+            isCancel = true;
             this.Close();
         }
 
@@ -307,7 +310,7 @@ namespace WinFormUITest_One
                 }
 
                 //将下标传给主窗口的下标
-                if (data >= 0 && data <= 100)
+                if (!isCancel && data >= 0 && data <= 100)
                 {
                     FrmMain.FrmMy.ReveAdvancedData(data, keyTag, _adKeyRecordList);
                 }
@@ -381,6 +384,7 @@ namespace WinFormUITest_One
         {
             Help fmHelp = new Help();
             fmHelp.ShowDialog();
+            fmHelp.Dispose();
         }
 
         private void comboBoxBasic_SelectedIndexChanged(object sender, System.EventArgs e)
