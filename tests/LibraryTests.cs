@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Drawing.Imaging;
 using System.Windows.Forms;
 using ElreNor;
 using Xunit;
@@ -55,11 +56,14 @@ namespace WinFormUITest.Tests
             {
                 using (Form form = skin.Item1)
                 {
+                    int painted = 0;
+                    form.Paint += (s, e) => painted++;
                     form.Show();
                     form.Size = new Size(400, 300);
                     form.Invalidate();
                     Assert.Equal(skin.Item2, form.Size);
                     Assert.Equal(Background(form), Paint(form).GetPixel(form.Width - 5, form.Height / 2));
+                    Assert.True(painted > 0);
                     var hit = Message.Create(form.Handle, 0x84, IntPtr.Zero, IntPtr.Zero);
                     Assert.Equal((IntPtr)2, ((Message)Ui.Call(form, "WndProc", hit)[0]).Result);
                 }
@@ -84,6 +88,19 @@ namespace WinFormUITest.Tests
                 button.PerformClick();
                 Assert.Equal(1, clicks);
             }
+
+            // HalfRoundButton keeps its slanted outline (lit on hover) when resized.
+            var half = Add(new HalfRoundButton(), 120, 40);
+            Ui.Call(half, "OnMouseEnter", EventArgs.Empty);
+            Color corner = Paint(half).GetPixel(112, 5);
+            half.Size = new Size(121, 40);
+            Assert.Equal(corner, Paint(half).GetPixel(112, 5));
+
+            // A partial repaint of LeftShapeButton draws what the whole repaint draws there.
+            var shape = Add(new LeftShapeButton { Text = "WWWW" }, 120, 40);
+            var part = new Rectangle(60, 0, 60, 40);
+            Assert.Equal(0, Differences(PaintSelf(shape, shape.ClientRectangle).Clone(part, PixelFormat.Format32bppArgb),
+                PaintSelf(shape, part).Clone(part, PixelFormat.Format32bppArgb)));
         }
     
         [Fact]
@@ -105,19 +122,22 @@ namespace WinFormUITest.Tests
         public void TextBoxPaintsItsPictureAndText()
         {
             var box = Add(new MyTextBox(), 165, 40);
-            Bitmap blank = PaintSelf(box);
+            Bitmap blank = PaintSelf(box, box.ClientRectangle);
             box.Text = "WWWW";
-            Bitmap written = PaintSelf(box);
+            Bitmap written = PaintSelf(box, box.ClientRectangle);
             Assert.Equal(Color.FromArgb(28, 28, 28), blank.GetPixel(150, box.Height / 2));
             Assert.True(Differences(blank, written) > 20);
         }
 
-        /// <summary>Runs the control's own OnPaint on a bitmap (Mono draws a TextBox itself on screen).</summary>
-        static Bitmap PaintSelf(Control control)
+        /// <summary>Runs the control's own OnPaint for the clip on a bitmap (Mono draws a TextBox itself on screen).</summary>
+        static Bitmap PaintSelf(Control control, Rectangle clip)
         {
             var bitmap = new Bitmap(control.Width, control.Height);
             using (Graphics g = Graphics.FromImage(bitmap))
-                Ui.Call(control, "OnPaint", new PaintEventArgs(g, control.ClientRectangle));
+            {
+                g.SetClip(clip);
+                Ui.Call(control, "OnPaint", new PaintEventArgs(g, clip));
+            }
             return bitmap;
         }
 
@@ -152,6 +172,7 @@ namespace WinFormUITest.Tests
         {
             var left = Add(new LeftPolygon(), 826, 180);
             Assert.Equal(new Rectangle(6, 88, 468, 82), left.leftShapeButton1.Bounds);
+            Assert.True(left.leftShapeButton1.Visible);
             Assert.False(Green(Paint(left).GetPixel(200, 74)));
             Ui.Call(left.leftShapeButton1, "OnMouseEnter", EventArgs.Empty);
             Assert.Equal(State.MouseEnter, left.PolygonState);
@@ -163,6 +184,7 @@ namespace WinFormUITest.Tests
             {
                 Add(right, 593, 83);
                 Assert.Equal(new Rectangle(350, 0, 234, 41), right.leftShapeButton1.Bounds);
+                Assert.True(right.leftShapeButton1.Visible);
                 Assert.False(Green(Paint(right).GetPixel(100, 73)));
                 Ui.Call(right.leftShapeButton1, "OnMouseEnter", EventArgs.Empty);
                 Bitmap on = Paint(right);
@@ -250,7 +272,7 @@ namespace WinFormUITest.Tests
             Assert.InRange(topLeft.Top, 4, 10);
             Assert.Equal(topLeft.Left, bottomLeft.Left);
             Assert.True(bottomLeft.Top > topLeft.Top + 8);
-            Assert.InRange(combo.Left, 70, 90);
+            Assert.InRange(combo.Left + combo.Right, 124, 136);
             Assert.InRange(combo.Top, topLeft.Top + 3, bottomLeft.Top - 3);
         }
 

@@ -170,6 +170,7 @@ namespace ElreNor
                 g.DrawImage(BgImg, rect);
             }
             catch { }
+            base.OnPaint(e);
         }
         protected override void WndProc(ref Message m)
         {

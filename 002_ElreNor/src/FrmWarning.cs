@@ -106,6 +106,7 @@ namespace ElreNor
             }
             catch
             { }
+            base.OnPaint(e);
             ResumeLayout(false);
         }
 

@@ -250,10 +250,10 @@ namespace ElreNor
             _heightScale = (float)yRatio;
             _ptArray = new[]
             {
-                new Point((int)(1 * _widthScale), (int)(1 * _heightScale)),
-                new Point((int)(337 * _widthScale), (int)(1 * _heightScale)),
-                new Point((int)(277 * _widthScale), (int)(65 * _heightScale)),
-                new Point((int)(60 * _widthScale), (int)(65 * _heightScale)),
+                new Point((int)(61 * _widthScale), (int)(0 * _heightScale)),
+                new Point((int)(280 * _widthScale), (int)(0 * _heightScale)),
+                new Point((int)(217 * _widthScale), (int)(65 * _heightScale)),
+                new Point((int)(0 * _widthScale), (int)(65 * _heightScale)),
             };
             Invalidate();
             base.OnSizeChanged(e);

@@ -47,7 +47,7 @@ namespace ElreNor
             this.leftShapeButton1.TabIndex = 1;
             this.leftShapeButton1.Text = "leftShapeButton1";
             this.leftShapeButton1.UseVisualStyleBackColor = false;
-            this.leftShapeButton1.Visible = false;
+            this.leftShapeButton1.Visible = true;
             this.leftShapeButton1.MouseDown += new System.Windows.Forms.MouseEventHandler(this.leftShapeButton1_MouseDown);
             this.leftShapeButton1.MouseEnter += new System.EventHandler(this.leftShapeButton1_MouseEnter);
             this.leftShapeButton1.MouseLeave += new System.EventHandler(this.leftShapeButton1_MouseLeave);

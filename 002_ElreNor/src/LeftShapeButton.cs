@@ -196,10 +196,10 @@ namespace ElreNor
                 graphics.SmoothingMode = SmoothingMode.HighQuality;
                 graphics.PixelOffsetMode = PixelOffsetMode.HighQuality;//高像素偏移质量,消除锯齿
 
-                // Image and text are laid out in the clip rectangle, which equals the client area
-                // only when the whole control is invalidated. Rectangle.Empty matches only a
-                // zero-size rectangle at the origin.
-                var clip = e.ClipRectangle;
+                // Uses the whole control, not e.ClipRectangle, so a partial invalidation still
+                // lays out the full image and text. Rectangle.Empty matches only a zero-size
+                // rectangle at the origin.
+                var clip = new Rectangle(0, 0, Width, Height);
 
                 if (clip == Rectangle.Empty)
                 {

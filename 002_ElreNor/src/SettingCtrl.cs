@@ -123,6 +123,7 @@ namespace ElreNor
             }
             catch
             { }
+            base.OnPaint(e);
             ResumeLayout();
         }
 

@@ -46,9 +46,6 @@ namespace ElreNor
             var helpRect = rect;
             helpRect = ImageDrawRect.HAlignWithin(sz, helpRect, textAlign);
             helpRect = ImageDrawRect.VAlignWithin(sz, helpRect, textAlign);
-            // After alignment X is scaled by 1.25, moving the text right: an aligned X of 40
-            // becomes 50.
-            helpRect.X = (int)(helpRect.X * 1.25);
             strFormat = new StringFormat();
             strFormat.HotkeyPrefix = HotkeyPrefix.Show;
             if (rightToLeft == System.Windows.Forms.RightToLeft.Yes)

@@ -255,7 +255,10 @@ namespace ElreNor
                         StaticMethod.DrawText(Text, Font, ref g, ref rect, ForeColor, RightToLeft, TextAlign);
                         break;
                 }
-
+                tokGraphicsPathShadowOfLight.Dispose();
+                toolShadowOfLight.Dispose();
+                tokGraphicsPathOfArea.Dispose();
+                toolOfAreaBrush.Dispose();
             }
             catch
             {
