@@ -149,11 +149,15 @@ namespace ElreNor
                      // width falls inside the control and the rest is clipped.
                      g.DrawRectangle(pen, rect);
                  }
+                 pen.Dispose();
             }
             catch
             {
             }
-            this.ResumeLayout(false);
+            finally
+            {
+                this.ResumeLayout(false);
+            }
         }
 
         /// <summary>
@@ -173,6 +177,11 @@ namespace ElreNor
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                BtnNormalStateBgImg.Dispose();
+                BtnLightStateBgImg.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -129,10 +129,10 @@ namespace ElreNor
         /// <param name="e"></param>
         protected override void OnMouseDown(MouseEventArgs e)
         {
-            // Only the left button changes the state. Other buttons return before
-            // base.OnMouseDown, so no MouseDown event is raised for them.
+            // Only the left button changes the state. Other buttons only raise MouseDown.
             if ((e.Button & MouseButtons.Left) != MouseButtons.Left)
             {
+                base.OnMouseDown(e);
                 return;
             }
             _state = State.MouseDown;
@@ -246,11 +246,14 @@ namespace ElreNor
                 {
                     return;
                 }
-                // The Disable state is not cleared when the control is enabled again. It stays
-                // until a mouse event sets another state.
+                // Disable gives way to Enable once the control is enabled again.
                 if (!Enabled)
                 {
                     _state = State.Disable;
+                }
+                else if (_state == State.Disable)
+                {
+                    _state = State.Enable;
                 }
                 var objectGraphics = e.Graphics;
                 // Anything outside the window region is clipped, so the gray shows only where the
@@ -304,12 +307,19 @@ namespace ElreNor
                         objectGraphics.DrawImage(BtnNormalStateBgImg, objectRectangle);
                         break;
                 }
+                pathOffSet.Dispose();
+                linearBrushDark.Dispose();
+                path.Dispose();
+                pathGradientPixelBrush.Dispose();
             }
             catch
             {
                 // ignored
             }
-            ResumeLayout(false);
+            finally
+            {
+                ResumeLayout(false);
+            }
         }
 
         /// <summary>
@@ -356,6 +366,7 @@ namespace ElreNor
             {
                 BtnNormalStateBgImg.Dispose();
                 BtnLightStateBgImg.Dispose();
+                _path.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -166,10 +166,10 @@ namespace ElreNor
         /// <param name="e"></param>
         protected override void OnMouseDown(MouseEventArgs e)
         {
-            // Only the left button changes the state. Other buttons return before
-            // base.OnMouseDown, so no MouseDown event is raised for them.
+            // Only the left button changes the state. Other buttons only raise MouseDown.
             if ((e.Button & MouseButtons.Left) != MouseButtons.Left)
             {
+                base.OnMouseDown(e);
                 return;
             }
             _state = State.MouseDown;
@@ -263,11 +263,14 @@ namespace ElreNor
                 {
                     return;
                 }
-                // The Disable state is not cleared when the control is enabled again. It stays
-                // until a mouse event sets another state.
+                // Disable gives way to Enable once the control is enabled again.
                 if (!Enabled)
                 {
                     _state = State.Disable;
+                }
+                else if (_state == State.Disable)
+                {
+                    _state = State.Enable;
                 }
                 var objectGraphics = e.Graphics;
                 objectGraphics.SmoothingMode = SmoothingMode.HighQuality;
@@ -322,12 +325,19 @@ namespace ElreNor
                         StaticMethod.DrawText(Text, Font, ref objectGraphics, ref objectRectangle, ForeColor, RightToLeft, TextAlign);
                         break;
                 }
+                pathOffSet.Dispose();
+                linearBrushDark.Dispose();
+                path.Dispose();
+                pathGradientPixelBrush.Dispose();
             }
             catch
             {
                 // ignored
             }
-            ResumeLayout(false);
+            finally
+            {
+                ResumeLayout(false);
+            }
         }
 
         /// <summary>
@@ -376,6 +386,7 @@ namespace ElreNor
             {
                 BtnNormalStateBgImg.Dispose();
                 BtnLightStateBgImg.Dispose();
+                _path.Dispose();
             }
             base.Dispose(disposing);
         }

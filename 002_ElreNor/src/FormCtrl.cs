@@ -221,6 +221,11 @@ namespace ElreNor
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                BgImg.Dispose();
+                path.Dispose();
+            }
             base.Dispose(disposing);
         }
 

@@ -66,12 +66,13 @@ namespace ElreNor
         }
 
         /// <summary>
-        /// Non-left presses return before the base call, so MouseDown handlers never see them.
+        /// Non-left presses only raise MouseDown.
         /// </summary>
         protected override void OnMouseDown(MouseEventArgs e)
         {
             if ((e.Button & MouseButtons.Left) != MouseButtons.Left)
             {
+                base.OnMouseDown(e);
                 return;
             }
             _state = State.MouseDown;
@@ -151,11 +152,14 @@ namespace ElreNor
                     base.OnPaint(e);
                     return;
                 }
-                // Disable stays set after the control is re-enabled, until a mouse event sets
-                // another state.
+                // Disable gives way to Enable once the control is enabled again.
                 if (!Enabled)
                 {
                     _state = State.Disable;
+                }
+                else if (_state == State.Disable)
+                {
+                    _state = State.Enable;
                 }
                 var g = e.Graphics;
                 g.SmoothingMode = SmoothingMode.AntiAlias;
@@ -220,12 +224,19 @@ namespace ElreNor
                             break;
                         }
                 }
+                gp.Dispose();
+                backLinearGraident.Dispose();
+                areaPath2.Dispose();
+                radialgrad.Dispose();
             }
             catch
             {
                 // ignored
             }
-            ResumeLayout(false);
+            finally
+            {
+                ResumeLayout(false);
+            }
         }
 
         /// <summary>
@@ -270,6 +281,7 @@ namespace ElreNor
             {
                 BtnNormalStateBgImg.Dispose();
                 BtnLightStateBgImg.Dispose();
+                _path.Dispose();
             }
             base.Dispose(disposing);
         }

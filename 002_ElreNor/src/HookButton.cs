@@ -83,13 +83,15 @@ namespace ElreNor
             base.OnMouseLeave(e);
         }
         /// <summary>
-        /// Only the left button presses the button. Other buttons return before base, so MouseDown
-        /// handlers never see right or middle presses.
+        /// Only the left button presses the button. Other buttons only raise MouseDown.
         /// </summary>
         protected override void OnMouseDown(MouseEventArgs e)
         {
             if ((e.Button & MouseButtons.Left) != MouseButtons.Left)
+            {
+                base.OnMouseDown(e);
                 return;
+            }
 
             _state = State.MouseDown;
             Invalidate();
@@ -183,8 +185,9 @@ namespace ElreNor
             try
             {
                 if (BtnNormalStateBgImg == null || BtnLightStateBgImg == null) return;
-                // Once disabled, the state stays Disable until a mouse event sets another one.
+                // Disabled shows Disable; enabled again, the button shows Enable.
                 if (!this.Enabled) _state = State.Disable;
+                else if (_state == State.Disable) _state = State.Enable;
 
                 Graphics g = e.Graphics;
                 g.SmoothingMode = SmoothingMode.AntiAlias;
@@ -244,14 +247,19 @@ namespace ElreNor
                         StaticMethod.DrawText(Text, Font, ref g, ref rect, ForeColor, RightToLeft, TextAlign);
                         break;
                 }
-
+                tokGraphicsPathShadowOfLight.Dispose();
+                toolShadowOfLight.Dispose();
+                tokGraphicsPathOfArea.Dispose();
+                toolOfAreaBrush.Dispose();
             }
             catch
             {
             }
-            // The catch above discards any drawing exception, so this always pairs with
-            // SuspendLayout.
-            ResumeLayout(false);
+            finally
+            {
+                // Also runs after an early return, so it always pairs with SuspendLayout.
+                ResumeLayout(false);
+            }
         }
 
         /// <summary>
@@ -290,6 +298,7 @@ namespace ElreNor
                 // ones assigned from outside.
                 BtnNormalStateBgImg.Dispose();
                 BtnLightStateBgImg.Dispose();
+                _path.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -22,6 +22,11 @@ namespace ElreNor
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                penGreenYellow.Dispose();
+                penGray.Dispose();
+            }
             base.Dispose(disposing);
         }
 

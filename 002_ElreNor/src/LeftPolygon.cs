@@ -117,8 +117,8 @@ namespace ElreNor
 
         protected override void OnMouseDown(MouseEventArgs e)
         {
-            // Other buttons return before base, so MouseDown is raised only for the left button.
-            if ((e.Button & MouseButtons.Left) != MouseButtons.Left) return;
+            // Other buttons only raise MouseDown.
+            if ((e.Button & MouseButtons.Left) != MouseButtons.Left) { base.OnMouseDown(e); return; }
             this.Invalidate();
             base.OnMouseDown(e);
         }

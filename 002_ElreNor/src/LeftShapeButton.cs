@@ -76,7 +76,8 @@ namespace ElreNor
 
         /// <summary>
         /// Setting this does not invalidate, so the new state shows only at the next paint. While
-        /// the control is disabled, OnPaint replaces it with Disable.
+        /// the control is disabled, OnPaint replaces it with Disable, and while enabled, Disable
+        /// with Enable.
         /// </summary>
         public State LeftShapeButtonState
         {
@@ -101,13 +102,13 @@ namespace ElreNor
             base.OnMouseLeave(e);
         }
         /// <summary>
-        /// Presses of other buttons return before base.OnMouseDown, so the MouseDown event is not
-        /// raised for them.
+        /// Presses of other buttons only raise the MouseDown event.
         /// </summary>
         protected override void OnMouseDown(MouseEventArgs e)
         {
             if ((e.Button & MouseButtons.Left) != MouseButtons.Left)
             {
+                base.OnMouseDown(e);
                 return;
             }
             _state = State.MouseDown;
@@ -190,6 +191,10 @@ namespace ElreNor
                 if (!Enabled)
                 {
                     _state = State.Disable;
+                }
+                else if (_state == State.Disable)
+                {
+                    _state = State.Enable;
                 }
 
                 var graphics = e.Graphics;
@@ -279,7 +284,6 @@ namespace ElreNor
                         //focus region
                         graphics.FillPath(bgBrush, curPath); //主要是curpath这个画刷颜色发生变化
                         break;
-                    // Enable is reached only through LeftShapeButtonState.
                     case State.Enable:
                         graphics.DrawImage(BtnNormalStateBgImg, clip);
                         graphics.FillPath(pathGradBrush, innerPath);
@@ -311,9 +315,16 @@ namespace ElreNor
                         break;
                 }
                 graphics.SmoothingMode = SmoothingMode.Default;
+                curPath.Dispose();
+                bgBrush.Dispose();
+                innerPath.Dispose();
+                pathGradBrush.Dispose();
             }
             catch { }
-            ResumeLayout(false);
+            finally
+            {
+                ResumeLayout(false);
+            }
         }
 
         /// <summary>
@@ -352,6 +363,7 @@ namespace ElreNor
                 //释出
                 BtnNormalStateBgImg.Dispose();
                 BtnLightStateBgImg.Dispose();
+                _path.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -68,12 +68,12 @@ namespace ElreNor
         }
 
         /// <summary>
-        /// Non-left presses return before the base call, so MouseDown handlers never see them.
+        /// Non-left presses only raise MouseDown.
         /// </summary>
         protected override void OnMouseDown(MouseEventArgs e)
         {
 
-            if ((e.Button & MouseButtons.Left) != MouseButtons.Left) { return; }
+            if ((e.Button & MouseButtons.Left) != MouseButtons.Left) { base.OnMouseDown(e); return; }
             _state = State.MouseDown;
 
             Invalidate();
@@ -130,7 +130,7 @@ namespace ElreNor
         }
 
         /// <summary>
-        /// The catch swallows every error, so ResumeLayout is always reached. Passing false forces
+        /// ResumeLayout runs in finally, so an early return still reaches it. Passing false forces
         /// no pending layout.
         /// </summary>
         protected override void OnPaint(PaintEventArgs e)
@@ -144,6 +144,10 @@ namespace ElreNor
                 if (!Enabled)
                 {
                     _state = State.Disable;
+                }
+                else if (_state == State.Disable)
+                {
+                    _state = State.Enable;
                 }
                 var g = e.Graphics;
                 g.SmoothingMode = SmoothingMode.HighQuality;
@@ -163,10 +167,8 @@ namespace ElreNor
                     case State.MouseEnter:
                         {
                             g.DrawImage(BtnNormalStateBgImg, rect);
-                            // With nothing selected, SelectedItem is null and this call throws.
-                            // The empty catch then ends the paint with only the background image
-                            // drawn.
-                            StaticMethod.DrawComboBoxText((SelectedItem.ToString()), Font, ref g, ref rect, ForeColor, RightToLeft);
+                            // With nothing selected, SelectedItem is null and no text is drawn.
+                            StaticMethod.DrawComboBoxText(Convert.ToString(SelectedItem), Font, ref g, ref rect, ForeColor, RightToLeft);
                             g.FillPath(backLinearGraident, gp);
                             break;
                         }
@@ -177,19 +179,19 @@ namespace ElreNor
                         {
                             g.DrawImage(BtnLightStateBgImg, rect);
                             g.DrawRectangle(pen, rect);
-                            StaticMethod.DrawComboBoxText((SelectedItem.ToString()), Font, ref g, ref rect, ForeColor, RightToLeft);
+                            StaticMethod.DrawComboBoxText(Convert.ToString(SelectedItem), Font, ref g, ref rect, ForeColor, RightToLeft);
                             break;
                         }
                     case State.MouseLeave:
                         {
                             g.DrawImage(BtnNormalStateBgImg, rect);
-                            StaticMethod.DrawComboBoxText((SelectedItem.ToString()), Font, ref g, ref rect, ForeColor, RightToLeft);
+                            StaticMethod.DrawComboBoxText(Convert.ToString(SelectedItem), Font, ref g, ref rect, ForeColor, RightToLeft);
                             break;
                         }
                     case State.MouseUp:
                         {
                             g.DrawImage(BtnNormalStateBgImg, rect);
-                            StaticMethod.DrawComboBoxText((SelectedItem.ToString()), Font, ref g, ref rect, ForeColor, RightToLeft);
+                            StaticMethod.DrawComboBoxText(Convert.ToString(SelectedItem), Font, ref g, ref rect, ForeColor, RightToLeft);
                             g.FillPath(backLinearGraident, gp);
                             break;
                         }
@@ -197,23 +199,31 @@ namespace ElreNor
                         {
                             g.FillPath(radialgrad, areaPath2);
                             g.DrawImage(BtnNormalStateBgImg, rect);
-                            StaticMethod.DrawComboBoxText((SelectedItem.ToString()), Font, ref g, ref rect, ForeColor, RightToLeft);
+                            StaticMethod.DrawComboBoxText(Convert.ToString(SelectedItem), Font, ref g, ref rect, ForeColor, RightToLeft);
                             break;
                         }
                     case State.Disable:
                         {
                             g.FillPath(radialgrad, areaPath2);
                             g.DrawImage(BtnNormalStateBgImg, rect);
-                            StaticMethod.DrawComboBoxText((SelectedItem.ToString()), Font, ref g, ref rect, ForeColor, RightToLeft);
+                            StaticMethod.DrawComboBoxText(Convert.ToString(SelectedItem), Font, ref g, ref rect, ForeColor, RightToLeft);
                             break;
                         }
                 }
+                gp.Dispose();
+                backLinearGraident.Dispose();
+                areaPath2.Dispose();
+                radialgrad.Dispose();
+                pen.Dispose();
             }
             catch
             {
                 // ignored
             }
-            ResumeLayout(false);
+            finally
+            {
+                ResumeLayout(false);
+            }
         }
 
 
@@ -260,6 +270,7 @@ namespace ElreNor
                             e.Graphics.DrawString(str, Font, brush, rect, format);
                         }
                     }
+                    format.Dispose();
                 }
                 else
                 {
@@ -321,6 +332,8 @@ namespace ElreNor
             if (disposing)
             {
                 BtnNormalStateBgImg.Dispose();
+                BtnLightStateBgImg.Dispose();
+                _path.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -86,6 +86,15 @@ namespace ElreNor
             Win32.SetWindowRgn(this.Handle, rgn, true); // 设定窗口区域
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                BgImg.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
         #endregion
     }
 }

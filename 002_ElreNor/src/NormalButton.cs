@@ -60,11 +60,11 @@ namespace ElreNor
         }
 
         /// <summary>
-        /// Non-left presses return before the base call, so MouseDown handlers never see them.
+        /// Non-left presses only raise MouseDown.
         /// </summary>
         protected override void OnMouseDown(MouseEventArgs e)
         {
-            if ((e.Button & MouseButtons.Left) != MouseButtons.Left) { return; }
+            if ((e.Button & MouseButtons.Left) != MouseButtons.Left) { base.OnMouseDown(e); return; }
             _state = State.MouseDown; ;
             Invalidate();
             base.OnMouseDown(e);
@@ -129,11 +129,14 @@ namespace ElreNor
             try
             {
                 if (BtnNormalStateBgImg == null) { return; }
-                // Disable stays set after the control is re-enabled, until a mouse event sets
-                // another state.
+                // Disable gives way to Enable once the control is enabled again.
                 if (!Enabled)
                 {
                     _state = State.Disable;
+                }
+                else if (_state == State.Disable)
+                {
+                    _state = State.Enable;
                 }
                 var g = e.Graphics;
                 g.SmoothingMode = SmoothingMode.HighQuality;
@@ -199,12 +202,20 @@ namespace ElreNor
 
                         }
                 }
+                gp.Dispose();
+                backLinearGraident.Dispose();
+                areaPath2.Dispose();
+                radialgrad.Dispose();
+                pen.Dispose();
             }
             catch
             {
                 // ignored
             }
-            ResumeLayout(false);
+            finally
+            {
+                ResumeLayout(false);
+            }
         }
 
         /// <summary>
@@ -244,6 +255,7 @@ namespace ElreNor
             if (disposing)
             {
                 BtnNormalStateBgImg.Dispose();
+                _path.Dispose();
             }
             base.Dispose(disposing);
         }

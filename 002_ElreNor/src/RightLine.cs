@@ -156,6 +156,11 @@ namespace ElreNor
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                penGreenYellow.Dispose();
+                penGray.Dispose();
+            }
             base.Dispose(disposing);
         }
 

@@ -66,6 +66,11 @@ namespace ElreNor
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                penGreenYellow.Dispose();
+                penGray.Dispose();
+            }
             base.Dispose(disposing);
         }
         #endregion
@@ -142,9 +147,12 @@ namespace ElreNor
         }
         protected override void OnMouseDown(MouseEventArgs e)
         {
-            // Non-left presses return before base, so MouseDown subscribers never see them.
+            // Non-left presses only raise MouseDown.
             if ((e.Button & MouseButtons.Left) != MouseButtons.Left)
+            {
+                base.OnMouseDown(e);
                 return;
+            }
 
             this.Invalidate();
 

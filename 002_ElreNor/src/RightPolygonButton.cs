@@ -49,8 +49,8 @@ namespace ElreNor
         public void SetReion()
         {
           
-            // Scale is taken from the size at the first invalidation only. Later resizes reuse the
-            // cached points.
+            // Scale is taken from the size at the first invalidation after each resize. Other
+            // invalidations reuse the cached points.
             if (_mBIsFirstSetReion)
             { 
                 var wFormWidth = this.Width;
@@ -88,6 +88,13 @@ namespace ElreNor
             int rgn = Win32.CreatePolygonRgn(_ptArray, _ptArray.Length, Winding);
             Win32.SetWindowRgn(this.Handle, rgn, true);
         }
+
+        protected override void OnSizeChanged(System.EventArgs e)
+        {
+            _mBIsFirstSetReion = true;
+            _path.Reset();
+            base.OnSizeChanged(e);
+        }
         
         #region Component Designer generated code
 
@@ -104,6 +111,10 @@ namespace ElreNor
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                _path.Dispose();
             }
             base.Dispose(disposing);
         }

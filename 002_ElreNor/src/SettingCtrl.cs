@@ -183,6 +183,11 @@ namespace ElreNor
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                BgImg.Dispose();
+                path.Dispose();
+            }
             base.Dispose(disposing);
         }
 

@@ -75,6 +75,7 @@ namespace ElreNor
         {
             if ((e.Button & MouseButtons.Left) != MouseButtons.Left)
             {
+                base.OnMouseDown(e);
                 return;
             }
             _state = State.MouseDown;
@@ -293,10 +294,17 @@ namespace ElreNor
                     default:
                         break;
                 }
-
+                curPath.Dispose();
+                bgBrush.Dispose();
+                innerPath.Dispose();
+                pathGradBrush.Dispose();
+                sonPen.Dispose();
             }
             catch { }
-            ResumeLayout(false);
+            finally
+            {
+                ResumeLayout(false);
+            }
         }
 
         /// <summary>
@@ -333,6 +341,8 @@ namespace ElreNor
             {
                 //释出
                 BtnNormalStateBgImg.Dispose();
+                BtnLightStateBgImg.Dispose();
+                _path.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -55,6 +55,7 @@ namespace ElreNor
             brush = new SolidBrush(foreColor);
             _graphics.DrawString(text, font, brush, helpRect, strFormat);
             brush.Dispose();
+            strFormat.Dispose();
         }
 
         /// <summary>
@@ -65,6 +66,7 @@ namespace ElreNor
             Pen pen = new Pen(Color.GreenYellow, 3);
             _graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
             _graphics.DrawPolygon(pen, _ptArray);
+            pen.Dispose();
         }
     }
 }

@@ -90,9 +90,12 @@ namespace ElreNor
         }
         protected override void OnMouseDown(MouseEventArgs e)
         {
-            // Non-left presses return before base, so no MouseDown event is raised for them.
+            // Non-left presses only raise MouseDown.
             if ((e.Button & MouseButtons.Left) != MouseButtons.Left)
+            {
+                base.OnMouseDown(e);
                 return;
+            }
 
             _state = State.MouseDown;
             Invalidate();
@@ -197,8 +200,9 @@ namespace ElreNor
             try
             {
                 if (BtnNormalStateBgImg == null || BtnLightStateBgImg == null) return;
-                // A disabled button keeps Disable until the next mouse event replaces it.
+                // Disabled shows Disable; enabled again, the button shows Enable.
                 if (!this.Enabled) _state = State.Disable;
+                else if (_state == State.Disable) _state = State.Enable;
 
                 Graphics g = e.Graphics;
                 g.SmoothingMode = SmoothingMode.HighQuality;
@@ -263,8 +267,11 @@ namespace ElreNor
             catch
             {
             }
-            // Runs even when drawing throws, because the catch above swallows the exception.
-            ResumeLayout(false);
+            finally
+            {
+                // Runs even after an early return or when drawing throws.
+                ResumeLayout(false);
+            }
         }
 
         /// <summary>
@@ -303,6 +310,7 @@ namespace ElreNor
                 // here or assigned from outside.
                 BtnNormalStateBgImg.Dispose();
                 BtnLightStateBgImg.Dispose();
+                _path.Dispose();
             }
             base.Dispose(disposing);
         }
