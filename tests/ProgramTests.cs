@@ -75,11 +75,11 @@ namespace WinFormUITest.Tests
                 Assert.Equal(lan.LanEnd, Get<Button>("btnStop").Text);
                 Assert.Equal(lan.LanBasicComm, Get<Label>("labBasic").Text);
                 Assert.Equal(lan.LanSetupADFeature, Get<Label>("labTitle").Text);
-                Assert.Equal(8, Get<MyComboBox>("listBoxbasic").Items.Count);
+                Assert.Equal(8, Get<MyComboBox>("comboBoxMouse").Items.Count);
                 Assert.Equal(lan.LanSave, Get<MyComboBox>("comboBoxBasic").Items[9]);
                 Assert.Equal(lan.LanZoomOut, Get<MyComboBox>("comboBoxExOrder").Items[6]);
                 Assert.Equal(lan.LanMMute, Get<MyComboBox>("comboBoxMedia").Items[6]);
-                Assert.Equal(4, Selected("listBoxbasic"));
+                Assert.Equal(4, Selected("comboBoxMouse"));
                 Assert.Equal(-1, Selected("comboBoxBasic"));
                 Assert.Equal(-1, Selected("comboBoxExOrder"));
                 Assert.Equal(-1, Selected("comboBoxMedia"));
@@ -96,7 +96,7 @@ namespace WinFormUITest.Tests
                 OpenKey(0, () =>
                 {
                     Assert.Equal(c.Item3, Selected(c.Item2));
-                    Assert.Equal(-1, Selected("listBoxbasic"));
+                    Assert.Equal(-1, Selected("comboBoxMouse"));
                 });
             }
         }
@@ -122,7 +122,7 @@ namespace WinFormUITest.Tests
             OpenKey(0, () =>
             {
                 Get<MyComboBox>("comboBoxBasic").SelectedIndex = 1;
-                Assert.Equal(-1, Selected("listBoxbasic"));
+                Assert.Equal(-1, Selected("comboBoxMouse"));
                 Get<MyComboBox>("comboBoxMedia").SelectedIndex = 0;
                 Assert.Equal(-1, Selected("comboBoxBasic"));
                 Get<MyComboBox>("comboBoxExOrder").SelectedIndex = 3;
@@ -140,7 +140,7 @@ namespace WinFormUITest.Tests
                 Click("btnStart");
                 Assert.Equal("", Get<MyTextBox>("txboxKeyOrder").Text);
                 Assert.False(Get<MyComboBox>("comboBoxBasic").Enabled);
-                Assert.Equal(-1, Selected("listBoxbasic"));
+                Assert.Equal(-1, Selected("comboBoxMouse"));
                 Ui.Post(dialog, WM_KEYDOWN, (int)Keys.A);
                 Ui.Post(dialog, WM_KEYDOWN, (int)Keys.B);
             }, () =>
@@ -155,7 +155,7 @@ namespace WinFormUITest.Tests
             OpenKey(2, () =>
             {
                 Assert.Equal("[A][B]", Get<MyTextBox>("txboxKeyOrder").Text);
-                Assert.Equal(-1, Selected("listBoxbasic"));
+                Assert.Equal(-1, Selected("comboBoxMouse"));
             });
             Assert.Equal(lan.LanKeyMacro, KeyBox(2).Text);
         }

@@ -70,7 +70,7 @@ namespace WinFormUITest_One
         private ElreNor.StartButton btnStart;		//开始精简设置宏录制按键
         private ElreNor.OverButton btnStop;		//结束精简设置宏录制按键
         private ElreNor.NormalButton BtnHelp;
-        private MyComboBox listBoxbasic;
+        private MyComboBox comboBoxMouse;
         private MyComboBox comboBoxBasic;							//提供鼠标基本操作
         private MyComboBox comboBoxExOrder;							//常用指令
         private MyComboBox comboBoxMedia;							//媒体神奇
@@ -154,7 +154,7 @@ namespace WinFormUITest_One
             //帮助
             this.BtnHelp.Text = FrmMain.FrmMy.currentlan.LanHelp;
 
-            this.listBoxbasic.Items.AddRange(new object[] {
+            this.comboBoxMouse.Items.AddRange(new object[] {
             FrmMain.FrmMy.currentlan.LanMLeft,
             FrmMain.FrmMy.currentlan.LanMRight,
             FrmMain.FrmMy.currentlan.LanMMiddle,
@@ -213,11 +213,11 @@ namespace WinFormUITest_One
             this.Close();
         }
 
-        private void Form2_Load(object sender, System.EventArgs e)
+        private void Advanced_Load(object sender, System.EventArgs e)
         {
             try
             {
-                FileIO.AnimateWindow(this.Handle, 50, 8);
+                FileIO.AnimateWindow(this.Handle, 50, FileIO.AW_VER_NEGATIVE);
 
                 //显示自定义的精简设置
                 if (data == 100)
@@ -233,7 +233,7 @@ namespace WinFormUITest_One
                     this.comboBoxBasic.SelectedIndex = -1;
                     this.comboBoxExOrder.SelectedIndex = -1;
                     this.comboBoxMedia.SelectedIndex = -1;
-                    this.listBoxbasic.SelectedIndex = -1;
+                    this.comboBoxMouse.SelectedIndex = -1;
                 }
 
                 //通过指定的下标来通过下拉框进行选择
@@ -242,20 +242,20 @@ namespace WinFormUITest_One
                     this.comboBoxBasic.SelectedIndex = -1;
                     this.comboBoxExOrder.SelectedIndex = -1;
                     this.comboBoxMedia.SelectedIndex = -1;
-                    this.listBoxbasic.SelectedIndex = data;
+                    this.comboBoxMouse.SelectedIndex = data;
                 }
                 if (data >= 20 && data < 40)
                 {
                     this.comboBoxBasic.SelectedIndex = -1;
                     this.comboBoxExOrder.SelectedIndex = data - 20;
                     this.comboBoxMedia.SelectedIndex = -1;
-                    this.listBoxbasic.SelectedIndex = -1;
+                    this.comboBoxMouse.SelectedIndex = -1;
                 }
                 if (data >= 40 && data < 60)
                 {
                     this.comboBoxBasic.SelectedIndex = -1;
                     this.comboBoxExOrder.SelectedIndex = -1;
-                    this.listBoxbasic.SelectedIndex = -1;
+                    this.comboBoxMouse.SelectedIndex = -1;
                     this.comboBoxMedia.SelectedIndex = data - 40;
                 }
                 if (data >= 60 && data < 80)
@@ -263,7 +263,7 @@ namespace WinFormUITest_One
                     this.comboBoxBasic.SelectedIndex = data - 60;
                     this.comboBoxExOrder.SelectedIndex = -1;
                     this.comboBoxMedia.SelectedIndex = -1;
-                    this.listBoxbasic.SelectedIndex = -1;
+                    this.comboBoxMouse.SelectedIndex = -1;
                 }
 
                 AdvancedParam = this;
@@ -272,7 +272,7 @@ namespace WinFormUITest_One
             { }
         }
 
-        private void Form2_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
+        private void Advanced_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
         {
             try
             {
@@ -303,10 +303,10 @@ namespace WinFormUITest_One
                     data = this.comboBoxMedia.SelectedIndex + 40;
                     _seleName = this.comboBoxMedia.SelectedItem.ToString();
                 }
-                if (this.listBoxbasic.SelectedIndex != -1)
+                if (this.comboBoxMouse.SelectedIndex != -1)
                 {
-                    data = this.listBoxbasic.SelectedIndex;
-                    _seleName = this.listBoxbasic.SelectedItem.ToString();
+                    data = this.comboBoxMouse.SelectedIndex;
+                    _seleName = this.comboBoxMouse.SelectedItem.ToString();
                 }
 
                 //将下标传给主窗口的下标
@@ -314,7 +314,7 @@ namespace WinFormUITest_One
                 {
                     FrmMain.FrmMy.ReveAdvancedData(data, keyTag, _adKeyRecordList);
                 }
-                FileIO.AnimateWindow(this.Handle, 100, 851968);
+                FileIO.AnimateWindow(this.Handle, 100, FileIO.AW_HIDE | FileIO.AW_SLIDE | FileIO.AW_BLEND);
             }
             catch (Exception e1)
             { }
@@ -324,7 +324,7 @@ namespace WinFormUITest_One
         /// <summary>
         /// 键盘精简操作功能的运行
         /// </summary>
-        private void KeyMacroStar()
+        private void KeyMacroStart()
         {
             try
             {
@@ -340,7 +340,7 @@ namespace WinFormUITest_One
                 this.comboBoxBasic.SelectedIndex = -1;
                 this.comboBoxExOrder.SelectedIndex = -1;
                 this.comboBoxMedia.SelectedIndex = -1;
-                this.listBoxbasic.SelectedIndex = -1;
+                this.comboBoxMouse.SelectedIndex = -1;
                 this.comboBoxBasic.Enabled = false;
                 this.comboBoxExOrder.Enabled = false;
                 this.comboBoxMedia.Enabled = false;
@@ -366,13 +366,13 @@ namespace WinFormUITest_One
 
         }
 
-        private void Form2_FormClosed(object sender, System.Windows.Forms.FormClosedEventArgs e)
+        private void Advanced_FormClosed(object sender, System.Windows.Forms.FormClosedEventArgs e)
         {
         }
 
         private void btnStart_Click(object sender, System.EventArgs e)
         {
-            KeyMacroStar();
+            KeyMacroStart();
         }
 
         private void btnStop_Click(object sender, System.EventArgs e)
@@ -397,8 +397,8 @@ namespace WinFormUITest_One
                     this.comboBoxExOrder.Invalidate();
                     this.comboBoxMedia.SelectedIndex = -1;
                     this.comboBoxMedia.Invalidate();
-                    this.listBoxbasic.SelectedIndex = -1;
-                    this.listBoxbasic.Invalidate();
+                    this.comboBoxMouse.SelectedIndex = -1;
+                    this.comboBoxMouse.Invalidate();
                     _strShow = "";
                     this.txboxKeyOrder.Text = _strShow;
                 }
@@ -417,8 +417,8 @@ namespace WinFormUITest_One
                     this.comboBoxBasic.Invalidate();
                     this.comboBoxMedia.SelectedIndex = -1;
                     this.comboBoxMedia.Invalidate();
-                    this.listBoxbasic.SelectedIndex = -1;
-                    this.listBoxbasic.Invalidate();
+                    this.comboBoxMouse.SelectedIndex = -1;
+                    this.comboBoxMouse.Invalidate();
                     _strShow = "";
                     this.txboxKeyOrder.Text = _strShow;
                 }
@@ -436,9 +436,9 @@ namespace WinFormUITest_One
                     this.comboBoxBasic.SelectedIndex = -1;
                     this.comboBoxBasic.Invalidate();
                     this.comboBoxExOrder.SelectedIndex = -1;
-                    this.comboBoxExOrder.Invalidate(); ;
-                    this.listBoxbasic.SelectedIndex = -1;
-                    this.listBoxbasic.Invalidate();
+                    this.comboBoxExOrder.Invalidate();
+                    this.comboBoxMouse.SelectedIndex = -1;
+                    this.comboBoxMouse.Invalidate();
                     _strShow = "";
                     this.txboxKeyOrder.Text = _strShow;
                 }
@@ -479,7 +479,7 @@ namespace WinFormUITest_One
             this.btnStart = new ElreNor.StartButton();
             this.btnStop = new ElreNor.OverButton();
             this.BtnHelp = new ElreNor.NormalButton();
-            this.listBoxbasic = new ElreNor.MyComboBox();
+            this.comboBoxMouse = new ElreNor.MyComboBox();
             this.comboBoxBasic = new ElreNor.MyComboBox();
             this.comboBoxExOrder = new ElreNor.MyComboBox();
             this.comboBoxMedia = new ElreNor.MyComboBox();
@@ -623,19 +623,19 @@ namespace WinFormUITest_One
             this.BtnHelp.UseVisualStyleBackColor = true;
             this.BtnHelp.Click += new System.EventHandler(this.BtnHelp_Click);
             // 
-            // listBoxbasic
+            // comboBoxMouse
             // 
-            this.listBoxbasic.BackColor = System.Drawing.Color.Gray;
-            this.listBoxbasic.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
-            this.listBoxbasic.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.listBoxbasic.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.listBoxbasic.ForeColor = System.Drawing.Color.WhiteSmoke;
-            this.listBoxbasic.IntegralHeight = false;
-            this.listBoxbasic.ItemHeight = 16;
-            this.listBoxbasic.Location = new System.Drawing.Point(110, 58);
-            this.listBoxbasic.Name = "listBoxbasic";
-            this.listBoxbasic.Size = new System.Drawing.Size(107, 22);
-            this.listBoxbasic.TabIndex = 30;
+            this.comboBoxMouse.BackColor = System.Drawing.Color.Gray;
+            this.comboBoxMouse.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
+            this.comboBoxMouse.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxMouse.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.comboBoxMouse.ForeColor = System.Drawing.Color.WhiteSmoke;
+            this.comboBoxMouse.IntegralHeight = false;
+            this.comboBoxMouse.ItemHeight = 16;
+            this.comboBoxMouse.Location = new System.Drawing.Point(110, 58);
+            this.comboBoxMouse.Name = "comboBoxMouse";
+            this.comboBoxMouse.Size = new System.Drawing.Size(107, 22);
+            this.comboBoxMouse.TabIndex = 30;
             // 
             // comboBoxBasic
             // 
@@ -732,7 +732,7 @@ namespace WinFormUITest_One
             this.Controls.Add(this.labBasic);
             this.Controls.Add(this.hookButton1);
             this.Controls.Add(this.txboxKeyOrder);
-            this.Controls.Add(this.listBoxbasic);
+            this.Controls.Add(this.comboBoxMouse);
             this.Controls.Add(this.BtnHelp);
             this.Controls.Add(this.btnStop);
             this.Controls.Add(this.btnStart);
@@ -747,9 +747,9 @@ namespace WinFormUITest_One
             this.Name = "Advanced";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "功能设置";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form2_FormClosing);
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.Form2_FormClosed);
-            this.Load += new System.EventHandler(this.Form2_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Advanced_FormClosing);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.Advanced_FormClosed);
+            this.Load += new System.EventHandler(this.Advanced_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
 
