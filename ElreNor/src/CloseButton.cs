@@ -225,12 +225,12 @@ namespace ElreNor
             // Expects at least four points. Points 0 and 3 are copied as they are, and points 1
             // and 2 move right and outward vertically. At scale 1, (56,1) becomes (58,-1) and
             // (56,39) becomes (58,41).
-            var ptReturdnArray = new Point[ptArray.Length];
-            ptReturdnArray[0] = new Point(ptArray[0].X, ptArray[0].Y);
-            ptReturdnArray[1] = new Point(ptArray[1].X + ConstValue, ptArray[1].Y - ConstValue);
-            ptReturdnArray[2] = new Point(ptArray[2].X + ConstValue, ptArray[2].Y + ConstValue);
-            ptReturdnArray[3] = new Point(ptArray[3].X, ptArray[3].Y);
-            return ptReturdnArray;
+            var ptReturnArray = new Point[ptArray.Length];
+            ptReturnArray[0] = new Point(ptArray[0].X, ptArray[0].Y);
+            ptReturnArray[1] = new Point(ptArray[1].X + ConstValue, ptArray[1].Y - ConstValue);
+            ptReturnArray[2] = new Point(ptArray[2].X + ConstValue, ptArray[2].Y + ConstValue);
+            ptReturnArray[3] = new Point(ptArray[3].X, ptArray[3].Y);
+            return ptReturnArray;
         }
 
         /// <summary>

@@ -188,14 +188,14 @@ namespace ElreNor
                         if (m.WParam == (IntPtr)0)
                             m.Result = (IntPtr)1;
                         break;
-                    case 0x84: // WM_NCHITTEST
+                    case Win32.WM_NCHITTEST:
                         // 整个窗口都当作标题栏，可直接拖动
                         m.Result = (IntPtr)2; //  HTCAPTION
                         break;
-                    case 0x83: // WM_NCCALCSIZE
+                    case Win32.WM_NCCALCSIZE:
                         // 不保留非客户区
                         break;
-                    case 0x85: // WM_NCPAINT
+                    case Win32.WM_NCPAINT:
                         // 不绘制非客户区
                         break;
                     default:

@@ -145,7 +145,7 @@ namespace ElreNor
             { }
         }
 
-        private void FormCtrl_Load(object sender, EventArgs e)
+        private void FrmWarning_Load(object sender, EventArgs e)
         {
 
         }

@@ -175,7 +175,7 @@ namespace ElreNor
 
                 // Both paths are built from the current points, so they follow the last resize.
                 var gp = CalculateShape.GetOffSetGraphicsPath(3, _ptArray);
-                var backLinearGraident = new LinearGradientBrush(rect, Color.FromArgb(85, Color.DodgerBlue), Color.FromArgb(0, Color.White), LinearGradientMode.Vertical);
+                var backLinearGradient = new LinearGradientBrush(rect, Color.FromArgb(85, Color.DodgerBlue), Color.FromArgb(0, Color.White), LinearGradientMode.Vertical);
                 var areaPath2 = CalculateShape.GetOffSetGraphicsPath(2, _ptArray);
                 var radialgrad = new PathGradientBrush(areaPath2) { CenterColor = ControlPaint.DarkDark(Color.Red), SurroundColors = new[] { Color.Gray } };
                 switch (_state)
@@ -186,7 +186,7 @@ namespace ElreNor
                         {
                             g.DrawImage(BtnLightStateBgImg, rect);
                             StaticMethod.DrawText(Text, Font, ref g, ref rect, ForeColor, RightToLeft, TextAlign);
-                            g.FillPath(backLinearGraident, gp);
+                            g.FillPath(backLinearGradient, gp);
                             break;
                         }
                     case State.MouseDown: //按下
@@ -205,7 +205,7 @@ namespace ElreNor
                         {
                             g.DrawImage(BtnLightStateBgImg, rect);
                             StaticMethod.DrawText(Text, Font, ref g, ref rect, ForeColor, RightToLeft, TextAlign);
-                            g.FillPath(backLinearGraident, gp);
+                            g.FillPath(backLinearGradient, gp);
                             break;
                         }
                     case State.Enable: //可用
@@ -225,7 +225,7 @@ namespace ElreNor
                         }
                 }
                 gp.Dispose();
-                backLinearGraident.Dispose();
+                backLinearGradient.Dispose();
                 areaPath2.Dispose();
                 radialgrad.Dispose();
             }

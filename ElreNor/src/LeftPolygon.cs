@@ -110,7 +110,7 @@ namespace ElreNor
         {
             // Leaving the whole control always returns to gray, whatever state the button last
             // set.
-            _state = State.MouseLeave; ;
+            _state = State.MouseLeave;
             this.Invalidate();
             base.OnMouseLeave(e);
         }

@@ -158,7 +158,7 @@ namespace ElreNor
 
                 //偏移区域
                 var gp = CalculateShape.GetOffSetGraphicsPath(3, _ptArray);
-                var backLinearGraident = new LinearGradientBrush(rect, Color.FromArgb(85, Color.DodgerBlue), Color.FromArgb(0, Color.White), LinearGradientMode.Vertical);
+                var backLinearGradient = new LinearGradientBrush(rect, Color.FromArgb(85, Color.DodgerBlue), Color.FromArgb(0, Color.White), LinearGradientMode.Vertical);
                 var areaPath2 = CalculateShape.GetOffSetGraphicsPath(2, _ptArray);
                 var radialgrad = new PathGradientBrush(areaPath2) { CenterColor = ControlPaint.DarkDark(Color.GreenYellow), SurroundColors = new[] { Color.Gray } };
                 var pen = new Pen(Color.GreenYellow, 5);
@@ -169,7 +169,7 @@ namespace ElreNor
                             g.DrawImage(BtnNormalStateBgImg, rect);
                             // With nothing selected, SelectedItem is null and no text is drawn.
                             StaticMethod.DrawComboBoxText(Convert.ToString(SelectedItem), Font, ref g, ref rect, ForeColor, RightToLeft);
-                            g.FillPath(backLinearGraident, gp);
+                            g.FillPath(backLinearGradient, gp);
                             break;
                         }
                     // Pressed is the only state that uses the light image. Its 5-pixel frame is
@@ -192,7 +192,7 @@ namespace ElreNor
                         {
                             g.DrawImage(BtnNormalStateBgImg, rect);
                             StaticMethod.DrawComboBoxText(Convert.ToString(SelectedItem), Font, ref g, ref rect, ForeColor, RightToLeft);
-                            g.FillPath(backLinearGraident, gp);
+                            g.FillPath(backLinearGradient, gp);
                             break;
                         }
                     case State.Enable:
@@ -211,7 +211,7 @@ namespace ElreNor
                         }
                 }
                 gp.Dispose();
-                backLinearGraident.Dispose();
+                backLinearGradient.Dispose();
                 areaPath2.Dispose();
                 radialgrad.Dispose();
                 pen.Dispose();

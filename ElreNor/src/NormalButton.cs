@@ -65,7 +65,7 @@ namespace ElreNor
         protected override void OnMouseDown(MouseEventArgs e)
         {
             if ((e.Button & MouseButtons.Left) != MouseButtons.Left) { base.OnMouseDown(e); return; }
-            _state = State.MouseDown; ;
+            _state = State.MouseDown;
             Invalidate();
             base.OnMouseDown(e);
         }
@@ -145,7 +145,7 @@ namespace ElreNor
                 if (rect == Rectangle.Empty) { return; }
 
                 var gp = CalculateShape.GetOffSetGraphicsPath(3, _ptArray);
-                var backLinearGraident = new LinearGradientBrush(rect, Color.FromArgb(85, Color.DodgerBlue), Color.FromArgb(0, Color.White), LinearGradientMode.Vertical);
+                var backLinearGradient = new LinearGradientBrush(rect, Color.FromArgb(85, Color.DodgerBlue), Color.FromArgb(0, Color.White), LinearGradientMode.Vertical);
                 var areaPath2 = CalculateShape.GetOffSetGraphicsPath(2, _ptArray);
                 var radialgrad = new PathGradientBrush(areaPath2) { CenterColor = ControlPaint.DarkDark(Color.GreenYellow), SurroundColors = new[] { Color.Gray } };
                 var pen = new Pen(Color.GreenYellow, 5);
@@ -155,7 +155,7 @@ namespace ElreNor
                         {
                             g.DrawImage(BtnNormalStateBgImg, rect);
                             StaticMethod.DrawText(Text, Font, ref g, ref rect, ForeColor, RightToLeft, TextAlign);
-                            g.FillPath(backLinearGraident, gp);
+                            g.FillPath(backLinearGradient, gp);
 
                             break;
                         }
@@ -180,7 +180,7 @@ namespace ElreNor
                         {
                             g.DrawImage(BtnNormalStateBgImg, rect);
                             StaticMethod.DrawText(Text, Font, ref g, ref rect, ForeColor, RightToLeft, TextAlign);
-                            g.FillPath(backLinearGraident, gp);
+                            g.FillPath(backLinearGradient, gp);
 
                             break;
                         }
@@ -203,7 +203,7 @@ namespace ElreNor
                         }
                 }
                 gp.Dispose();
-                backLinearGraident.Dispose();
+                backLinearGradient.Dispose();
                 areaPath2.Dispose();
                 radialgrad.Dispose();
                 pen.Dispose();

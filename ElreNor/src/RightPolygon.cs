@@ -100,8 +100,8 @@ namespace ElreNor
             base.OnInvalidated(e);
         }
 
-        protected float j;//宽度缩放度
-        protected float k;//高度缩放度
+        protected float widthScale;//宽度缩放度
+        protected float heightScale;//高度缩放度
         public void CalPath()
         {
             // Rebuilt from the unscaled points each time so repeated calls do not compound the
@@ -113,21 +113,21 @@ namespace ElreNor
             float rightPolygonWid = CtrlWidth;
             float rightPolygonHei = CtrlHeight;
 
-            // E.g. a 530x150 control gives j ≈ 0.894 and k ≈ 1.807, so pt6 (596, 53) becomes (532,
+            // E.g. a 530x150 control gives widthScale ≈ 0.894 and heightScale ≈ 1.807, so pt6 (596, 53) becomes (532,
             // 95).
             double jj = ctrlWid / rightPolygonWid;
             double kk = ctrlHei / rightPolygonHei;
-            j = (float)jj;
-            k = (float)kk;
+            widthScale = (float)jj;
+            heightScale = (float)kk;
             for (int i = 0; i < ptArray.Length; i++)
             {
                 // The int cast truncates, so a scaled point can land up to one pixel short.
-                ptArray[i] = new Point((int)(ptArray[i].X * j), (int)(ptArray[i].Y * k));
+                ptArray[i] = new Point((int)(ptArray[i].X * widthScale), (int)(ptArray[i].Y * heightScale));
             }
 
-            leftShapeButton1.Width = (int)(BtnWidth * j);
-            leftShapeButton1.Height = (int)(BtnHeight * k);
-            leftShapeButton1.Location = new System.Drawing.Point((int)(BtnPosX * j), (int)(BtnPosY * k));
+            leftShapeButton1.Width = (int)(BtnWidth * widthScale);
+            leftShapeButton1.Height = (int)(BtnHeight * heightScale);
+            leftShapeButton1.Location = new System.Drawing.Point((int)(BtnPosX * widthScale), (int)(BtnPosY * heightScale));
         }
         /// <summary>
         /// Only repaints here. The state itself is changed by the button's handlers and by
