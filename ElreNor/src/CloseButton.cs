@@ -191,10 +191,8 @@ namespace ElreNor
                 float fBtnHeight = BtnNormalStateBgImg.Height;
                 // The scale maps image pixels to control pixels. A 130-wide control over a 65-wide
                 // image gives 2, so x 56 becomes 112; the int casts truncate.
-                double dwidthScale = fWidth / fBtnWidth;
-                double dheightScale = fHeight / fBtnHeight;
-                _widthScale = (float)dwidthScale;
-                _heightScale = (float)dheightScale;
+                _widthScale = fWidth / fBtnWidth;
+                _heightScale = fHeight / fBtnHeight;
 
                 _ptArray = new[]
                                {
@@ -339,10 +337,8 @@ namespace ElreNor
             }
             float fBtnWidth = BtnNormalStateBgImg.Width;
             float fBtnHeight = BtnNormalStateBgImg.Height;
-            double dwidthScale = fWidth / fBtnWidth;
-            double dheightScale = fHeight / fBtnHeight;
-            _widthScale = (float)dwidthScale;
-            _heightScale = (float)dheightScale;
+            _widthScale = fWidth / fBtnWidth;
+            _heightScale = fHeight / fBtnHeight;
 
             _ptArray = new[]
                                {

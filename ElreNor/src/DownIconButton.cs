@@ -65,8 +65,7 @@ namespace ElreNor
             {
                 float dWidth = Width;
                 float dBtnWidth = BtnNormalStateBgImg.Width;
-                double dwidthScale = dWidth / dBtnWidth;
-                _mFWidthScale = (float)dwidthScale;
+                _mFWidthScale = dWidth / dBtnWidth;
                 return _mFWidthScale;
             }
         }
@@ -81,8 +80,7 @@ namespace ElreNor
             {
                 float dHeight = Height;
                 float dBtnHeight = BtnNormalStateBgImg.Height;
-                double dheightScale = dHeight / dBtnHeight;
-                _mFHeightScale = (float)dheightScale;
+                _mFHeightScale = dHeight / dBtnHeight;
                 return _mFHeightScale;
             }
         }
@@ -224,10 +222,8 @@ namespace ElreNor
                 }
                 float fBtnWidth = BtnNormalStateBgImg.Width;
                 float fBtnHeight = BtnNormalStateBgImg.Height;
-                double dwidthScale = fWidth / fBtnWidth;
-                double dheightScale = fHeight / fBtnHeight;
-                _widthScale = (float)dwidthScale;
-                _heightScale = (float)dheightScale;
+                _widthScale = fWidth / fBtnWidth;
+                _heightScale = fHeight / fBtnHeight;
 
                 // At scale 1 the outline is (60,1), (239,1), (260,20), (215,65), (1,65). At other
                 // scales each coordinate is multiplied and then truncated to int.
@@ -357,10 +353,8 @@ namespace ElreNor
             }
             float fBtnWidth = BtnNormalStateBgImg.Width;
             float fBtnHeight = BtnNormalStateBgImg.Height;
-            double dwidthScale = fWidth / fBtnWidth;
-            double dheightScale = fHeight / fBtnHeight;
-            _widthScale = (float)dwidthScale;
-            _heightScale = (float)dheightScale;
+            _widthScale = fWidth / fBtnWidth;
+            _heightScale = fHeight / fBtnHeight;
 
             _ptArray = new[]
                                {

@@ -114,11 +114,9 @@ namespace ElreNor
                 float h = this.Height;
                 float wImg = BgImg.Width;
                 float hImg = BgImg.Height;
-                Double dW = w / wImg;
-                Double dH = h / hImg;
                 //计算形变系数
-                widthScale = (float)dW;
-                heightScale = (float)dH;
+                widthScale = w / wImg;
+                heightScale = h / hImg;
 
                 // The outline is in background-image pixels, scaled to the form and truncated
                 // toward zero. For example, an image 1700 wide gives widthScale 0.5, so x 779

@@ -25,8 +25,8 @@ namespace ElreNor
         private string strDarkImg = "ElreNor.Image.FormCtrlImg.BtnHalf_RoundDark.png";
         private string strLightImg = "ElreNor.Image.FormCtrlImg.BtnHalf_RoundLight.png";
 
-        public Bitmap BtnNormalStateBgImg = (Bitmap)ImageObject.GetResBitmap("ElreNor.Image.FormCtrlImg.BtnHalf_RoundDark.png");
-        public Bitmap BtnLightStateBgImg = (Bitmap)ImageObject.GetResBitmap("ElreNor.Image.FormCtrlImg.BtnHalf_RoundLight.png");
+        public Bitmap BtnNormalStateBgImg = ImageObject.GetResBitmap("ElreNor.Image.FormCtrlImg.BtnHalf_RoundDark.png");
+        public Bitmap BtnLightStateBgImg = ImageObject.GetResBitmap("ElreNor.Image.FormCtrlImg.BtnHalf_RoundLight.png");
 
         private readonly GraphicsPath _path = new GraphicsPath();
         /// <summary>
@@ -120,10 +120,8 @@ namespace ElreNor
                 // The scale is control size over image size. For example, a control 130 pixels
                 // wide over a 340-pixel image gives 0.382, so image x 280 lands at (int)107.06 =
                 // 107.
-                var xRatio = (double)tmpWidth / bgWidth;
-                var yRatio = (double)tmpHeight / bgHeight;
-                _widthScale = (float)xRatio;
-                _heightScale = (float)yRatio;
+                _widthScale = (float)tmpWidth / bgWidth;
+                _heightScale = (float)tmpHeight / bgHeight;
                // The int casts truncate, so each corner rounds toward the origin.
                _ptArray = new[]{new Point((int)(61 * _widthScale), (int)(0 * _heightScale)),
                                  new Point((int)(280 * _widthScale), (int)(0 * _heightScale)),
@@ -255,10 +253,8 @@ namespace ElreNor
 
             var bgWidth = BtnNormalStateBgImg.Width;
             var bgHeight = BtnNormalStateBgImg.Height;
-            var xRatio = (double)tmpWidth / bgWidth;
-            var yRatio = (double)tmpHeight / bgHeight;
-            _widthScale = (float)xRatio;
-            _heightScale = (float)yRatio;
+            _widthScale = (float)tmpWidth / bgWidth;
+            _heightScale = (float)tmpHeight / bgHeight;
             _ptArray = new[]
             {
                 new Point((int)(61 * _widthScale), (int)(0 * _heightScale)),

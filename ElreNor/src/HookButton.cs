@@ -143,11 +143,8 @@ namespace ElreNor
                 }
                 float tfSizeWidth = BtnNormalStateBgImg.Width;
                 float tfSizeHeight = BtnNormalStateBgImg.Height;
-                double tdWidthscale = (tfWidth / tfSizeWidth);
-                double tdHeightscale = (tfHeight / tfSizeHeight);
-
-                _widthScale = (float)tdWidthscale;
-                _heightScale = (float)tdHeightscale;
+                _widthScale = tfWidth / tfSizeWidth;
+                _heightScale = tfHeight / tfSizeHeight;
 
                 _ptArray = new[]
                                {
@@ -277,10 +274,8 @@ namespace ElreNor
             }
             float tfSizeWidth = BtnNormalStateBgImg.Width;
             float tfSizeHeight = BtnNormalStateBgImg.Height;
-            double tdWidthScale = (tfWidth / tfSizeWidth);
-            double tdHeightScale = (tfHeight / tfSizeHeight);
-            _widthScale = (float)tdWidthScale;
-            _heightScale = (float)tdHeightScale;
+            _widthScale = tfWidth / tfSizeWidth;
+            _heightScale = tfHeight / tfSizeHeight;
             _ptArray = new[]
                                {
                                    new Point((int)(1*_widthScale), (int)(1 * _heightScale)),

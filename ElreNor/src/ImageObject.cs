@@ -25,8 +25,7 @@ namespace ElreNor
             foreach (string nstr in nstrs)
             {
                 if (nstr != str) continue;
-                Stream ret = assembly.GetManifestResourceStream(nstr);
-                return ret;
+                return assembly.GetManifestResourceStream(nstr);
             }
             return null;
         }

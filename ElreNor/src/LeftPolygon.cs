@@ -74,16 +74,11 @@ namespace ElreNor
 
             float w = this.Width;
             float h = this.Height;
-            float CtrlWidth = 413;
-            float CtrlHeight = 90;
 
             // Scale is the ratio to the 413 x 90 design size. For example, a width of 206 gives
             // about 0.499, so pt6's X of 401 becomes 200 after truncation.
-            double ws = w / CtrlWidth;
-            double hs = h / CtrlHeight;
-
-            _widthScale = (float)ws;
-            _heightScale = (float)hs;
+            _widthScale = w / CtrlWidth;
+            _heightScale = h / CtrlHeight;
 
             for (int i = 0; i < ptArray.Length; i++)
             {

@@ -38,8 +38,8 @@ namespace ElreNor
         /// GetResBitmap returns null for an unknown resource name. SetReion and OnSizeChanged retry
         /// the load while either image is null.
         /// </summary>
-        public Bitmap BtnNormalStateBgImg = (Bitmap)ImageObject.GetResBitmap("ElreNor.Image.FormCtrlImg.LeftShapeBtnDark.png");
-        public Bitmap BtnLightStateBgImg = (Bitmap)ImageObject.GetResBitmap("ElreNor.Image.FormCtrlImg.LeftShapeBtnLight.png");
+        public Bitmap BtnNormalStateBgImg = ImageObject.GetResBitmap("ElreNor.Image.FormCtrlImg.LeftShapeBtnDark.png");
+        public Bitmap BtnLightStateBgImg = ImageObject.GetResBitmap("ElreNor.Image.FormCtrlImg.LeftShapeBtnLight.png");
         private readonly GraphicsPath _path = new GraphicsPath();
 
         public LeftShapeButton()
@@ -148,17 +148,15 @@ namespace ElreNor
                 var curHeight = Height;
                 if (BtnNormalStateBgImg == null || BtnLightStateBgImg == null)
                 {
-                    BtnNormalStateBgImg = (Bitmap)ImageObject.GetResBitmap(strDarkImg);
-                    BtnLightStateBgImg = (Bitmap)ImageObject.GetResBitmap(strLightImg);
+                    BtnNormalStateBgImg = ImageObject.GetResBitmap(strDarkImg);
+                    BtnLightStateBgImg = ImageObject.GetResBitmap(strLightImg);
                 }
                 float oldWidth = 234;
                 float oldHeight = 41;
                 // The int casts below truncate. Example: width 117 gives scale 0.5 and x values 0,
                 // 104, 117 and 11.
-                var verW = curWidth / oldWidth;
-                var verH = curHeight / oldHeight;
-                _widthScale = (float)verW;
-                _heightScale = (float)verH;
+                _widthScale = curWidth / oldWidth;
+                _heightScale = curHeight / oldHeight;
                 _ptArray = new Point[]{
                               new Point((int)( 1 * _widthScale),  (int)( 1 * _heightScale)),
                               new Point((int)(208 * _widthScale), (int)( 1 * _heightScale)),
@@ -338,15 +336,13 @@ namespace ElreNor
             var curHeight = Height;
             if (BtnNormalStateBgImg == null || BtnLightStateBgImg == null)
             {
-                BtnNormalStateBgImg = (Bitmap)ImageObject.GetResBitmap(strDarkImg);
-                BtnLightStateBgImg = (Bitmap)ImageObject.GetResBitmap(strLightImg);
+                BtnNormalStateBgImg = ImageObject.GetResBitmap(strDarkImg);
+                BtnLightStateBgImg = ImageObject.GetResBitmap(strLightImg);
             }
             float oldWidth = BtnNormalStateBgImg.Width;
             float oldHeight = BtnNormalStateBgImg.Height;
-            var verW = curWidth / oldWidth;
-            var verH = curHeight / oldHeight;
-            _widthScale = (float)verW;
-            _heightScale = (float)verH;
+            _widthScale = curWidth / oldWidth;
+            _heightScale = curHeight / oldHeight;
             _ptArray = new Point[]{
                               new Point((int)( 1 * _widthScale),  (int)( 1 * _heightScale)),
                               new Point((int)(208 * _widthScale), (int)( 1 * _heightScale)),

@@ -23,10 +23,7 @@ namespace ElreNor
         /// <returns></returns>
         private float CalculateTotalWidth() //计算下拉列表的宽度
         {
-            float dropDownWidth;
-            int itemsNum = Items.Count; //得到当前项的数量
-            dropDownWidth = itemsNum * 28;
-            return dropDownWidth;
+            return Items.Count * 28; //得到当前项的数量
         }
         #endregion
 

@@ -25,9 +25,9 @@ namespace ElreNor
         private string strLightImg = "ElreNor.Image.FormCtrlImg.BtnComboBoxLight.png";
 
 
-        public Bitmap BtnNormalStateBgImg = (Bitmap)ImageObject.GetResBitmap("ElreNor.Image.FormCtrlImg.BtnComboBoxDark.png");  //正常状态图片
+        public Bitmap BtnNormalStateBgImg = ImageObject.GetResBitmap("ElreNor.Image.FormCtrlImg.BtnComboBoxDark.png");  //正常状态图片
 
-        public Bitmap BtnLightStateBgImg = (Bitmap)ImageObject.GetResBitmap("ElreNor.Image.FormCtrlImg.BtnComboBoxLight.png");    //进入 & 按下状态 图片
+        public Bitmap BtnLightStateBgImg = ImageObject.GetResBitmap("ElreNor.Image.FormCtrlImg.BtnComboBoxLight.png");    //进入 & 按下状态 图片
 
 
         private readonly GraphicsPath _path = new GraphicsPath();
@@ -114,10 +114,8 @@ namespace ElreNor
                 }
                 var bgWidth = BtnNormalStateBgImg.Width;
                 var bgHeight = BtnNormalStateBgImg.Height;
-                var xRatio = (double)tmpWidth / bgWidth;
-                var yRatio = (double)tmpHeight / bgHeight;
-                _widthScale = (float)xRatio;
-                _heightScale = (float)yRatio;
+                _widthScale = (float)tmpWidth / bgWidth;
+                _heightScale = (float)tmpHeight / bgHeight;
                _ptArray = new[]{new Point((int)(0 * _widthScale), (int)(0 * _heightScale)),
                                  new Point((int)(344 * _widthScale), (int)(0 * _heightScale)),
                                  new Point((int)(344 * _widthScale), (int)(72 * _heightScale)),
@@ -312,10 +310,8 @@ namespace ElreNor
 
             var bgWidth = BtnNormalStateBgImg.Width;
             var bgHeight = BtnNormalStateBgImg.Height;
-            var xRatio = (double)tmpWidth / bgWidth;
-            var yRatio = (double)tmpHeight / bgHeight;
-            _widthScale = (float)xRatio;
-            _heightScale = (float)yRatio;
+            _widthScale = (float)tmpWidth / bgWidth;
+            _heightScale = (float)tmpHeight / bgHeight;
             _ptArray = new[]
                        {
                            new Point((int) (0 * _widthScale), (int) (0 * _heightScale)),

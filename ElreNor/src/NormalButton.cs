@@ -23,7 +23,7 @@ namespace ElreNor
 
         private string strDarkImg = "ElreNor.Image.FormCtrlImg.BtnHelpDark.png";
 
-        public Bitmap BtnNormalStateBgImg = (Bitmap)ImageObject.GetResBitmap("ElreNor.Image.FormCtrlImg.BtnHelpDark.png");
+        public Bitmap BtnNormalStateBgImg = ImageObject.GetResBitmap("ElreNor.Image.FormCtrlImg.BtnHelpDark.png");
 
         private readonly GraphicsPath _path = new GraphicsPath();
         private bool _mBIsFirstSetReion = true;
@@ -101,10 +101,8 @@ namespace ElreNor
                 }
                 var bgWidth = BtnNormalStateBgImg.Width;
                 var bgHeight = BtnNormalStateBgImg.Height;
-                var xRatio = (double)tmpWidth / bgWidth;
-                var yRatio = (double)tmpHeight / bgHeight;
-                _widthScale = (float)xRatio;
-                _heightScale = (float)yRatio;
+                _widthScale = (float)tmpWidth / bgWidth;
+                _heightScale = (float)tmpHeight / bgHeight;
                 // These points feed only the paint paths; the window region is built from
                 // ClientRectangle below.
                 _ptArray = new[]{new Point((int)(0 * _widthScale), (int)(0 * _heightScale)),
@@ -232,10 +230,8 @@ namespace ElreNor
             }
             var bgWidth = BtnNormalStateBgImg.Width;
             var bgHeight = BtnNormalStateBgImg.Height;
-            var xRatio = (double)tmpWidth / bgWidth;
-            var yRatio = (double)tmpHeight / bgHeight;
-            _widthScale = (float)xRatio;
-            _heightScale = (float)yRatio;
+            _widthScale = (float)tmpWidth / bgWidth;
+            _heightScale = (float)tmpHeight / bgHeight;
 
             _ptArray = new[]
                        {

@@ -86,15 +86,10 @@ namespace ElreNor
 
             double wFormWidth = this.Width;
             double wFormHeight = this.Height;
-            double bgWidth = CtrlWidth;
-            double bgHeight = CtrlHeight;
             // At the designer size 268x99, the scales are 268/525 ≈ 0.510 and 99/90 = 1.1, so pt4
             // (305,58) maps to (155,63).
-            double width = wFormWidth / bgWidth;
-            double height = wFormHeight / bgHeight;
-
-            _widthScale = (float)width;
-            _heightScale = (float)height;
+            _widthScale = (float)(wFormWidth / CtrlWidth);
+            _heightScale = (float)(wFormHeight / CtrlHeight);
             for (int i = 0; i < ptArray.Length; i++)
             {
                 ptArray[i] = new Point((int)(ptArray[i].X * _widthScale), (int)(ptArray[i].Y * _heightScale));

@@ -110,15 +110,11 @@ namespace ElreNor
 
             float ctrlWid = this.Width;
             float ctrlHei = this.Height;
-            float rightPolygonWid = CtrlWidth;
-            float rightPolygonHei = CtrlHeight;
 
-            // E.g. a 530x150 control gives widthScale ≈ 0.894 and heightScale ≈ 1.807, so pt6 (596, 53) becomes (532,
-            // 95).
-            double jj = ctrlWid / rightPolygonWid;
-            double kk = ctrlHei / rightPolygonHei;
-            widthScale = (float)jj;
-            heightScale = (float)kk;
+            // E.g. a 530x150 control gives widthScale ≈ 0.894 and heightScale ≈ 1.807, so pt6
+            // (596, 53) becomes (532, 95).
+            widthScale = ctrlWid / CtrlWidth;
+            heightScale = ctrlHei / CtrlHeight;
             for (int i = 0; i < ptArray.Length; i++)
             {
                 // The int cast truncates, so a scaled point can land up to one pixel short.

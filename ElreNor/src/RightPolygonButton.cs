@@ -55,15 +55,10 @@ namespace ElreNor
             { 
                 var wFormWidth = this.Width;
                 var wFormHeight = this.Height;
-                double bgWidth = CtrlBgWidth;
-                double bgHeight = CtrlBgHeight;
                 // For a 130x36 button, 130/593 ≈ 0.219 and 36/83 ≈ 0.434. So (233,60) becomes
                 // (51,26) and x=596 becomes 130, with casts truncating toward zero.
-                double width = wFormWidth / bgWidth;
-                double height = wFormHeight / bgHeight;
-              
-                _widthScale =(float)width;
-                _heightScale = (float)height;
+                _widthScale = (float)wFormWidth / CtrlBgWidth;
+                _heightScale = (float)wFormHeight / CtrlBgHeight;
                 _ptArray= new Point[] {  
                         new Point((int)(0f*_widthScale), (int)(60f*_heightScale)),
                         new Point((int)(233f*_widthScale), (int)(60f*_heightScale)),

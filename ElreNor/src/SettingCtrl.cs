@@ -74,11 +74,8 @@ namespace ElreNor
                 double bgHeight = BgImg.Height;
                 // Points are authored in background-image pixels. Multiplying by form size over
                 // image size maps them onto the form, and the int casts truncate toward zero.
-                double width = wFormWidth / bgWidth;
-                double height = wFormHeight / bgHeight;
-
-                widthScale = (float)width;
-                heightScale = (float)height;
+                widthScale = (float)(wFormWidth / bgWidth);
+                heightScale = (float)(wFormHeight / bgHeight);
                 ptArray = new Point[] {
                         new Point((int)(44f * widthScale), 0),
                         new Point((int)(159f * widthScale), 0),

@@ -32,8 +32,8 @@ namespace ElreNor
 
         string strDarkImg = "ElreNor.Image.FormCtrlImg.BtnStartDark.png";
         string strLightImg = "ElreNor.Image.FormCtrlImg.BtnStartLight.png";
-        public Bitmap BtnNormalStateBgImg = (Bitmap)ImageObject.GetResBitmap("ElreNor.Image.FormCtrlImg.BtnStartDark.png");
-        public Bitmap BtnLightStateBgImg = (Bitmap)ImageObject.GetResBitmap("ElreNor.Image.FormCtrlImg.BtnStartLight.png");
+        public Bitmap BtnNormalStateBgImg = ImageObject.GetResBitmap("ElreNor.Image.FormCtrlImg.BtnStartDark.png");
+        public Bitmap BtnLightStateBgImg = ImageObject.GetResBitmap("ElreNor.Image.FormCtrlImg.BtnStartLight.png");
         private readonly GraphicsPath _path = new GraphicsPath();
 
         bool _mBIsFirstSetReion = true;
@@ -114,17 +114,15 @@ namespace ElreNor
                 var curHeight = Height;
                 if (BtnNormalStateBgImg == null || BtnLightStateBgImg == null)
                 {
-                    BtnNormalStateBgImg = (Bitmap)ImageObject.GetResBitmap(strDarkImg);
-                    BtnLightStateBgImg = (Bitmap)ImageObject.GetResBitmap(strLightImg);
+                    BtnNormalStateBgImg = ImageObject.GetResBitmap(strDarkImg);
+                    BtnLightStateBgImg = ImageObject.GetResBitmap(strLightImg);
                 }
                 float oldWidth = BtnNormalStateBgImg.Width;
                 float oldHeight = BtnNormalStateBgImg.Height;
                 // Scale is control size over bitmap size. At the bitmap's own size the scale is 1
                 // and the points are the literal numbers.
-                var verW = curWidth / oldWidth;
-                var verH = curHeight / oldHeight;
-                _widthScale = (float)verW;
-                _heightScale = (float)verH;
+                _widthScale = curWidth / oldWidth;
+                _heightScale = curHeight / oldHeight;
                 _ptArray = new Point[]{
                               new Point((int)(0 * _widthScale),   (int)( 0 * _heightScale)),
                               new Point((int)(173 * _widthScale), (int)(0  * _heightScale)),
@@ -317,15 +315,13 @@ namespace ElreNor
             var curHeight = Height;
             if (BtnNormalStateBgImg == null || BtnLightStateBgImg == null)
             {
-                BtnNormalStateBgImg = (Bitmap)ImageObject.GetResBitmap(strDarkImg);
-                BtnLightStateBgImg = (Bitmap)ImageObject.GetResBitmap(strLightImg);
+                BtnNormalStateBgImg = ImageObject.GetResBitmap(strDarkImg);
+                BtnLightStateBgImg = ImageObject.GetResBitmap(strLightImg);
             }
             float oldWidth = BtnNormalStateBgImg.Width;
             float oldHeight = BtnNormalStateBgImg.Height;
-            var verW = curWidth / oldWidth;
-            var verH = curHeight / oldHeight;
-            _widthScale = (float)verW;
-            _heightScale = (float)verH;
+            _widthScale = curWidth / oldWidth;
+            _heightScale = curHeight / oldHeight;
             _ptArray = new Point[]{
                               new Point((int)(0 * _widthScale),   (int)( 0 * _heightScale)),
                               new Point((int)(173 * _widthScale), (int)(0  * _heightScale)),

@@ -43,8 +43,7 @@ namespace ElreNor
                 sz = Size.Ceiling(outSize);
             }
             rect.Inflate(-4, -4);
-            var helpRect = rect;
-            helpRect = ImageDrawRect.HAlignWithin(sz, helpRect, textAlign);
+            var helpRect = ImageDrawRect.HAlignWithin(sz, rect, textAlign);
             helpRect = ImageDrawRect.VAlignWithin(sz, helpRect, textAlign);
             strFormat = new StringFormat();
             strFormat.HotkeyPrefix = HotkeyPrefix.Show;

@@ -134,8 +134,7 @@ namespace ElreNor
             {
                 float tfWidth = this.Width;
                 float tfSizeWidth = BtnNormalStateBgImg.Width;
-                double tdWidthScale = (tfWidth / tfSizeWidth);
-                _mFWidthScale = (float)tdWidthScale;
+                _mFWidthScale = tfWidth / tfSizeWidth;
                 return _mFWidthScale;
             }
         }
@@ -149,8 +148,7 @@ namespace ElreNor
             {
                 float tfHeight = this.Height;
                 float tfSizeHeight = BtnNormalStateBgImg.Height;
-                double tfHeightScale = (tfHeight / tfSizeHeight);
-                _mFHeightScale = (float)tfHeightScale;
+                _mFHeightScale = tfHeight / tfSizeHeight;
                 return _mFHeightScale;
             }
         }
@@ -169,11 +167,8 @@ namespace ElreNor
                 }
                 float tfSizeWidth = BtnNormalStateBgImg.Width;
                 float tfSizeHeight = BtnNormalStateBgImg.Height;
-                double tdWidthScale = (tfWidth / tfSizeWidth);
-                double tdHeightScale = (tfHeight / tfSizeHeight);
-
-                _widthScale = (float)tdWidthScale;
-                _heightScale = (float)tdHeightScale;
+                _widthScale = tfWidth / tfSizeWidth;
+                _heightScale = tfHeight / tfSizeHeight;
 
                 // Corners are in picture pixels, scaled and truncated. A width scale of 0.25 maps
                 // x = 405 to (int)101.25 = 101, and a height scale of 0.5 maps y = 72 to 36.
@@ -289,10 +284,8 @@ namespace ElreNor
             }
             float tfSizeWidth = BtnNormalStateBgImg.Width;
             float tfSizeHeight = BtnNormalStateBgImg.Height;
-            double tdWidthScale = (tfWidth / tfSizeWidth);
-            double tdHeightScale = (tfHeight / tfSizeHeight);
-            _widthScale = (float)tdWidthScale;
-            _heightScale = (float)tdHeightScale;
+            _widthScale = tfWidth / tfSizeWidth;
+            _heightScale = tfHeight / tfSizeHeight;
             _ptArray = new[]
                                {
                                    new Point((int)(1 * _widthScale), (int)(1 * _heightScale)),
